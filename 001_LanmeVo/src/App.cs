@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace LanmeVo
+{
+    public class App : Application
+    {
+
+        public App()
+        {
+            MainPage = new MainPage();
+        }
+    }
+}
