@@ -1,3 +1,4 @@
+using System.Threading;
 using Xamarin.Forms;
 using Xunit;
 
@@ -13,7 +14,7 @@ namespace LanmeVo.Tests
         }
 
         [Fact]
-        public void NavigatingDimsThePageAndNavigatedClearsIt()
+        public void NavigatingDimsThePageUntilNavigatedOrTheLatestTimer()
         {
             var page = Start(Device.Android);
             var webView = page.FindByName<WebView>("MainWebView");
@@ -26,6 +27,13 @@ namespace LanmeVo.Tests
             webView.SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, webView.Source, url));
             Assert.Equal((true, true, true), Shown());
             webView.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, webView.Source, url, WebNavigationResult.Success));
+            Assert.Equal((false, false, false), Shown());
+
+            Thread.Sleep(2500);
+            webView.SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, webView.Source, url + "/news"));
+            Thread.Sleep(3500); // the first timer has fired, the latest has 1 s left
+            Assert.Equal((true, true, true), Shown());
+            Thread.Sleep(3500);
             Assert.Equal((false, false, false), Shown());
         }
 

@@ -5,6 +5,7 @@ namespace LanmeVo
 {
     public partial class MainPage : ContentPage
     {
+        int navigations;
 
         public MainPage() 
         {
@@ -24,11 +25,11 @@ namespace LanmeVo
             MainBoxView.IsVisible = true;
             MainActivityIndicator.IsVisible = true;
             MainActivityIndicator.IsRunning = true;
-            // Each navigation starts its own one-shot timer and none is cancelled, so an earlier
-            // timer can clear the overlay while a later page is still loading.
+            var navigation = ++navigations;
             Device.StartTimer(new TimeSpan(0, 0, 5), () =>
             {
-                hideActivity();
+                if (navigation == navigations)
+                    hideActivity();
                 return false;
             });
         }
