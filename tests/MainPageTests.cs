@@ -31,7 +31,7 @@ namespace LanmeVo.Tests
 
             Thread.Sleep(2500);
             webView.SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, webView.Source, url + "/news"));
-            Thread.Sleep(3500); // the first timer has fired, the latest has 1 s left
+            Thread.Sleep(3500); // 1 s after the first timer, 1.5 s before the latest
             Assert.Equal((true, true, true), Shown());
             Thread.Sleep(3500);
             Assert.Equal((false, false, false), Shown());
